@@ -74,7 +74,7 @@ namespace PdfSigner4SJ
                 // FormClosing writes it back.
                 if (!File.Exists(Application.StartupPath + "\\log"))
                 {
-                    File.Create(Application.StartupPath + "\\log");
+                    File.Create(Application.StartupPath + "\\log").Close();
                 }
                 this.DebugBox.Text = File.ReadAllText(Application.StartupPath + "\\log");
             }
@@ -509,11 +509,11 @@ namespace PdfSigner4SJ
                     }
                 }
 
-                // A backslash is added to both paths before the containment test, so sibling
-                // folders are not mistaken for nested ones. "C:\a" and "C:\ab" pass, but "C:\a"
-                // and "C:\a\b" are rejected. The comparison is a plain case-sensitive string
+                // A directory separator is added to both paths before the containment test, so
+                // sibling folders are not mistaken for nested ones. "C:\a" and "C:\ab" pass, but
+                // "C:\a" and "C:\a\b" are rejected. The comparison is a plain case-sensitive string
                 // match.
-                if (inputBox.Text == outputBox.Text || (inputBox.Text + "\\").Contains(outputBox.Text + "\\") || (outputBox.Text + "\\").Contains(inputBox.Text + "\\"))
+                if (inputBox.Text == outputBox.Text || (inputBox.Text + Path.DirectorySeparatorChar).Contains(outputBox.Text + Path.DirectorySeparatorChar) || (outputBox.Text + Path.DirectorySeparatorChar).Contains(inputBox.Text + Path.DirectorySeparatorChar))
                 {
                     MessageBox.Show("已签文件夹和待签文件夹不能相同或者相互包含!", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -569,10 +569,9 @@ namespace PdfSigner4SJ
 
                 SignCount = 0;
                 string configMsg = "";
-                bool isParamSetOk = false;
+                bool isParamSetOk = !neadCheck;
                 // Once the user accepts an incomplete configuration, neadCheck stays false for the
-                // session. Later runs skip the check but still show the prompt, now with an empty
-                // message.
+                // session. Later runs skip the check and the prompt.
                 if (neadCheck)
                 {
                     isParamSetOk = CheckpdfCfg(ref configMsg);
@@ -796,7 +795,7 @@ in this.m_pdfCfg.m_cfgList)
             {
                 foreach (string SubDir in SubDirs)
                 {
-                    string SubDirName = SubDir.Substring(SubDir.LastIndexOf("\\") + 1);
+                    string SubDirName = SubDir.Substring(SubDir.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                     // Subfolder paths are joined with "/" while file paths use "\\". Windows
                     // accepts both.
@@ -946,7 +945,7 @@ in this.m_pdfCfg.m_cfgList)
                 string strUrl;
                 try
                 {
-                    strUrl = "http://timestamp.example/Timestamp/checkHealth";
+                    strUrl = Settings.Default.CheckHealthUrl;
                     request = (System.Net.HttpWebRequest)(System.Net.WebRequest.Create(strUrl));
                     request.Timeout = 30000; //设置超时时间为30秒
                     response = (System.Net.HttpWebResponse)request.GetResponse();
@@ -1105,9 +1104,9 @@ in this.m_pdfCfg.m_cfgList)
                 SmtpClient client = new SmtpClient();
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
                 client.EnableSsl = false;
-                client.Host = "update.example";
+                client.Host = Settings.Default.MailHost;
                 client.Port = 25;//邮件端口
-                client.UseDefaultCredentials = true;
+                client.UseDefaultCredentials = false;
                 client.Credentials = new System.Net.NetworkCredential("mailsender", "<SMTP_PASSWORD>");
 
                 MailMessage msg = new MailMessage();
@@ -1965,6 +1964,7 @@ in this.m_pdfCfg.m_cfgList)
             this.ClientSize = new System.Drawing.Size(802, 511);
             this.Controls.Add(this.PdfSetting);
             this.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.HelpButton = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.MaximizeBox = false;

@@ -28,8 +28,22 @@ namespace PdfSigner4SJ.Tests
         private readonly Timer answerer = new Timer { Interval = 50 };
         private readonly HashSet<Form> answered = new HashSet<Form>();
 
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = new System.Collections.Concurrent.BlockingCollection<Action>();
+
         static Harness()
         {
+            // Every form lives on one STA thread, as in the program: xunit runs tests on pool threads.
+            System.Threading.Thread ui = new System.Threading.Thread(() =>
+            {
+                foreach (Action work in uiWork.GetConsumingEnumerable())
+                {
+                    work();
+                }
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.Start();
+
             // The program reads its files beside the host process; its settings come from its
             // App.config, which points the servers at this machine's stand-ins.
             string output = AppDomain.CurrentDomain.BaseDirectory;
@@ -38,6 +52,26 @@ namespace PdfSigner4SJ.Tests
             foreach (var setting in config.Descendants("setting"))
             {
                 Settings[(string)setting.Attribute("name")] = (string)setting.Element("value");
+            }
+        }
+
+        /// <summary>Runs a test on the forms' thread and hands back its failure.</summary>
+        public static void OnUiThread(Action test)
+        {
+            Exception error = null;
+            using (var done = new System.Threading.ManualResetEventSlim())
+            {
+                uiWork.Add(() =>
+                {
+                    try { test(); }
+                    catch (Exception e) { error = e; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            if (error != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
             }
         }
 

@@ -18,162 +18,183 @@ namespace PdfSigner4SJ.Tests
         [Fact]
         public void StartsWithFourTabsThePageOptionOfTheTextEntryAndTheHelpPage()
         {
-            File.Delete(Path.Combine(Application.StartupPath, "Help.html"));
-            using (Harness h = new Harness())
+            Harness.OnUiThread(() =>
             {
-                Assert.False(h.Form.IsDisposed);
-                Assert.Equal(new[] { "图纸签章", "签章记录", "帮助", "反馈建议" }, h.Control<TabControl>("PdfSetting").TabPages.Cast<TabPage>().Select(p => p.Text));
-                Assert.True(h.Control<RadioButton>("rdofirstandlast").Checked);
-                Assert.Equal("当前版本：1.0.0.0", h.Control<Label>("lbVersion").Text);
-                Assert.Contains("使用说明", File.ReadAllText(Path.Combine(Application.StartupPath, "Help.html")));
-                Assert.Equal("http://www.downloads.example/digitalblueprint/", h.Control<LinkLabel>("lbLink").Text);
-                Assert.Empty(h.Shown);
-            }
+                File.Delete(Path.Combine(Application.StartupPath, "Help.html"));
+                using (Harness h = new Harness())
+                {
+                    Assert.False(h.Form.IsDisposed);
+                    Assert.Equal(new[] { "图纸签章", "签章记录", "帮助", "反馈建议" }, h.Control<TabControl>("PdfSetting").TabPages.Cast<TabPage>().Select(p => p.Text));
+                    Assert.True(h.Control<RadioButton>("rdofirstandlast").Checked);
+                    Assert.Equal("当前版本：1.0.0.0", h.Control<Label>("lbVersion").Text);
+                    Assert.Contains("使用说明", File.ReadAllText(Path.Combine(Application.StartupPath, "Help.html")));
+                    Assert.Equal("http://www.downloads.example/digitalblueprint/", h.Control<LinkLabel>("lbLink").Text);
+                    Assert.Empty(h.Shown);
+                }
+            });
         }
 
         [Fact]
         public void ANewerVersionLocksTheTabsAndAServiceThatIsDownIsReported()
         {
-            Process newer = Process.Start("python3", "\"" + Path.Combine(Stubs, "standin.py") + "\" --version 9.9.9.9 --http-port 18086 --smtp-port 0");
-            try
+            Harness.OnUiThread(() =>
             {
-                Assert.True(Harness.Until(() =>
+                Process newer = Process.Start("python3", "\"" + Path.Combine(Stubs, "standin.py") + "\" --version 9.9.9.9 --http-port 18086 --smtp-port 0");
+                try
                 {
-                    try { new System.Net.Sockets.TcpClient("127.0.0.1", 18086).Close(); return true; }
-                    catch (System.Net.Sockets.SocketException) { return false; }
-                }));
-                Harness.WithSetting("WebServiceUrl", "http://127.0.0.1:18086/WebService.asmx", () =>
+                    Assert.True(Harness.Until(() =>
+                    {
+                        try { new System.Net.Sockets.TcpClient("127.0.0.1", 18086).Close(); return true; }
+                        catch (System.Net.Sockets.SocketException) { return false; }
+                    }));
+                    Harness.WithSetting("WebServiceUrl", "http://127.0.0.1:18086/WebService.asmx", () =>
+                    {
+                        using (Harness h = new Harness())
+                        {
+                            Assert.Equal("当前应用程序版本非最新版本，是否现在更新?", h.Shown.First());
+                            Assert.False(h.Control<TabControl>("PdfSetting").Enabled);
+                        }
+                    });
+                }
+                finally
+                {
+                    newer.Kill();
+                }
+                Harness.WithSetting("WebServiceUrl", "http://127.0.0.1:18087/WebService.asmx", () =>
                 {
                     using (Harness h = new Harness())
                     {
-                        Assert.Equal("当前应用程序版本非最新版本，是否现在更新?", h.Shown.First());
-                        Assert.False(h.Control<TabControl>("PdfSetting").Enabled);
+                        Assert.Equal("无法连接到更新服务器，请保持网络畅通以获取最新版本", h.Shown.Single());
+                        Assert.True(h.Control<TabControl>("PdfSetting").Enabled);
                     }
                 });
-            }
-            finally
-            {
-                newer.Kill();
-            }
-            Harness.WithSetting("WebServiceUrl", "http://127.0.0.1:18087/WebService.asmx", () =>
-            {
-                using (Harness h = new Harness())
-                {
-                    Assert.Equal("无法连接到更新服务器，请保持网络畅通以获取最新版本", h.Shown.Single());
-                    Assert.True(h.Control<TabControl>("PdfSetting").Enabled);
-                }
             });
         }
 
         [Fact]
         public void TheNetworkStateFollowsTheProbeAndSigningIsRefusedOffline()
         {
-            using (Harness h = new Harness())
+            Harness.OnUiThread(() =>
             {
-                Assert.True(Harness.Until(() => h.Get<bool>("m_bNetOK")));
-                h.Call("timer1_Tick", null, EventArgs.Empty);
-                Assert.Equal("已联网", h.Control<Label>("lbNet").Text);
-
-                Harness.WithSetting("CheckHealthUrl", "http://127.0.0.1:18087/Timestamp/checkHealth", () =>
+                using (Harness h = new Harness())
                 {
-                    Thread probe = new Thread(() => h.Call("StartPing"));
-                    probe.Start();
-                    Assert.True(Harness.Until(() => !h.Get<bool>("m_bNetOK")));
-                    probe.Abort();
-                });
-                h.Call("timer1_Tick", null, EventArgs.Empty);
-                Assert.Equal("未连接互联网", h.Control<Label>("lbNet").Text);
-                h.Click("ProcessBtn_Click");
-                Assert.Equal("签章前请先连接互联网!", h.Shown.Last());
-            }
+                    Assert.True(Harness.Until(() => h.Get<bool>("m_bNetOK")));
+                    h.Call("timer1_Tick", null, EventArgs.Empty);
+                    Assert.Equal("已联网", h.Control<Label>("lbNet").Text);
+
+                    Harness.WithSetting("CheckHealthUrl", "http://127.0.0.1:18087/Timestamp/checkHealth", () =>
+                    {
+                        Thread probe = new Thread(() => h.Call("StartPing"));
+                        probe.Start();
+                        Assert.True(Harness.Until(() => !h.Get<bool>("m_bNetOK")));
+                        probe.Abort();
+                    });
+                    h.Call("timer1_Tick", null, EventArgs.Empty);
+                    Assert.Equal("未连接互联网", h.Control<Label>("lbNet").Text);
+                    h.Click("ProcessBtn_Click");
+                    Assert.Equal("签章前请先连接互联网!", h.Shown.Last());
+                }
+            });
         }
 
         [Fact]
         public void CheckingTheStampShowsItsImageAndLocksTheTypeOfItsSignCode()
         {
-            using (Harness h = new Harness())
+            Harness.OnUiThread(() =>
             {
-                h.Click("btmCheck_Click");
-                Assert.NotNull(h.Control<PictureBox>("pictureStamp").Image);
-                Assert.NotNull(h.Get<X509Certificate2>("certificateData"));
-                Assert.Equal(0, h.Control<ComboBox>("ddlType").SelectedIndex);
-                Assert.False(h.Control<ComboBox>("ddlType").Enabled);
-                Assert.Empty(h.Shown);
+                using (Harness h = new Harness())
+                {
+                    h.Click("btmCheck_Click");
+                    Assert.NotNull(h.Control<PictureBox>("pictureStamp").Image);
+                    Assert.NotNull(h.Get<X509Certificate2>("certificateData"));
+                    Assert.Equal(0, h.Control<ComboBox>("ddlType").SelectedIndex);
+                    Assert.False(h.Control<ComboBox>("ddlType").Enabled);
+                    Assert.Empty(h.Shown);
 
-                // A key whose certificate the assistant has not registered.
-                string key = Harness.NewFolder();
-                Process.Start("bash", "\"" + Path.Combine(Stubs, "make-test-key.sh") + "\" 2011 \"" + key + "\"").WaitForExit();
-                Environment.SetEnvironmentVariable("USBKEY", key);
-                h.Click("btmCheck_Click");
-                Assert.Equal("未获取到电子证书，请检查是否插入电子印章介质\n请检查证书是否已经过期", h.Shown.Last());
-                Assert.True(h.Control<ComboBox>("ddlType").Enabled);
+                    // A key whose certificate the assistant has not registered.
+                    string key = Harness.NewFolder();
+                    Process.Start("bash", "\"" + Path.Combine(Stubs, "make-test-key.sh") + "\" 2011 \"" + key + "\"").WaitForExit();
+                    Environment.SetEnvironmentVariable("USBKEY", key);
+                    h.Click("btmCheck_Click");
+                    Assert.Equal("未获取到电子证书，请检查是否插入电子印章介质\n请检查证书是否已经过期", h.Shown.Last());
+                    Assert.True(h.Control<ComboBox>("ddlType").Enabled);
 
-                Environment.SetEnvironmentVariable("USBKEY", Path.Combine(key, "absent"));
-                h.Click("btmCheck_Click");
-                Environment.SetEnvironmentVariable("USBKEY", null);
-                Assert.Equal("请插入电子印章或重新插拔电子印章介质！", h.Shown.Last());
-                Assert.Null(h.Get<X509Certificate2>("certificateData"));
-            }
+                    Environment.SetEnvironmentVariable("USBKEY", Path.Combine(key, "absent"));
+                    h.Click("btmCheck_Click");
+                    Environment.SetEnvironmentVariable("USBKEY", null);
+                    Assert.Equal("请插入电子印章或重新插拔电子印章介质！", h.Shown.Last());
+                    Assert.Null(h.Get<X509Certificate2>("certificateData"));
+                }
+            });
         }
 
         [Fact]
         public void TheSigningLogIsKeptAcrossRunsAndClosingStopsTheProbe()
         {
-            File.Delete(Path.Combine(Application.StartupPath, "log"));
-            Thread probe;
-            using (Harness h = new Harness())
+            Harness.OnUiThread(() =>
             {
-                h.Control<TextBox>("DebugBox").AppendText("第一次运行的记录");
-                probe = h.Get<Thread>("tCheckInternet");
-            }
-            Assert.True(probe.Join(5000));
-            using (Harness h = new Harness())
-            {
-                Assert.Equal("第一次运行的记录", h.Control<TextBox>("DebugBox").Text);
-                h.Call("pictureBox3_Click", null, EventArgs.Empty);
-                Assert.Equal("", h.Control<TextBox>("DebugBox").Text);
-            }
+                File.Delete(Path.Combine(Application.StartupPath, "log"));
+                Thread probe;
+                using (Harness h = new Harness())
+                {
+                    h.Control<TextBox>("DebugBox").AppendText("第一次运行的记录");
+                    probe = h.Get<Thread>("tCheckInternet");
+                }
+                Assert.True(probe.Join(5000));
+                using (Harness h = new Harness())
+                {
+                    Assert.Equal("第一次运行的记录", h.Control<TextBox>("DebugBox").Text);
+                    h.Call("pictureBox3_Click", null, EventArgs.Empty);
+                    Assert.Equal("", h.Control<TextBox>("DebugBox").Text);
+                }
+            });
         }
 
         [Fact]
         public void FeedbackIsMailedWithContactAndTheCertificateSubject()
         {
-            string mails = "/tmp/pdfsigner4sj-mail";
-            using (Harness h = new Harness())
+            Harness.OnUiThread(() =>
             {
-                h.Control<RadioButton>("rdoFeedback").Checked = true;
-                h.Control<TextBox>("fbcontentBox").Text = "签章后图纸打不开";
-                h.Control<TextBox>("contactBox").Text = "13800000000";
-                DateTime before = DateTime.Now;
-                h.Click("fbbutton_Click");
-                Assert.Equal("发送成功！", h.Shown.Last());
-                string mail = File.ReadAllText(new DirectoryInfo(mails).GetFiles("*.txt").OrderBy(f => f.LastWriteTime).Last().FullName);
-                Assert.Contains("Subject: 问题反馈", mail);
-                Assert.Contains("签章后图纸打不开</br>13800000000</br>" + h.Get<X509Certificate2>("certificateData").Subject, mail);
+                string mails = "/tmp/pdfsigner4sj-mail";
+                using (Harness h = new Harness())
+                {
+                    h.Control<RadioButton>("rdoFeedback").Checked = true;
+                    h.Control<TextBox>("fbcontentBox").Text = "签章后图纸打不开";
+                    h.Control<TextBox>("contactBox").Text = "13800000000";
+                    DateTime before = DateTime.Now;
+                    h.Click("fbbutton_Click");
+                    Assert.Equal("发送成功！", h.Shown.Last());
+                    string mail = File.ReadAllText(new DirectoryInfo(mails).GetFiles("*.txt").OrderBy(f => f.LastWriteTime).Last().FullName);
+                    Assert.Contains("Subject: 问题反馈", mail);
+                    Assert.Contains("签章后图纸打不开</br>13800000000</br>" + h.Get<X509Certificate2>("certificateData").Subject, mail);
 
-                Harness.WithSetting("MailHost", "mail.invalid", () => h.Click("fbbutton_Click"));
-                Assert.Equal("发送失败！", h.Shown.Last());
+                    Harness.WithSetting("MailHost", "mail.invalid", () => h.Click("fbbutton_Click"));
+                    Assert.Equal("发送失败！", h.Shown.Last());
 
-                h.Control<TextBox>("fbcontentBox").Text = " ";
-                h.Click("fbbutton_Click");
-                Assert.Equal("请输入内容！", h.Shown.Last());
-                h.Control<RadioButton>("rdoFeedback").Checked = false;
-                h.Click("fbbutton_Click");
-                Assert.Equal("请选择类型！", h.Shown.Last());
-            }
+                    h.Control<TextBox>("fbcontentBox").Text = " ";
+                    h.Click("fbbutton_Click");
+                    Assert.Equal("请输入内容！", h.Shown.Last());
+                    h.Control<RadioButton>("rdoFeedback").Checked = false;
+                    h.Click("fbbutton_Click");
+                    Assert.Equal("请选择类型！", h.Shown.Last());
+                }
+            });
         }
 
         [Fact]
         public void TheHelpButtonOpensTheAboutBox()
         {
-            using (Harness h = new Harness())
+            Harness.OnUiThread(() =>
             {
-                Assert.True(h.Form.HelpButton);
-                h.Call("MainForm_HelpButtonClicked", h.Form, new CancelEventArgs());
-                Form about = Application.OpenForms.OfType<AboutBox1>().Single();
-                Assert.Contains("版本 1.0.0.0", about.Controls.Cast<Control>().Select(c => c.Text));
-                about.Close();
-            }
+                using (Harness h = new Harness())
+                {
+                    Assert.True(h.Form.HelpButton);
+                    h.Call("MainForm_HelpButtonClicked", h.Form, new CancelEventArgs());
+                    Form about = Application.OpenForms.OfType<AboutBox1>().Single();
+                    Assert.Contains("版本 1.0.0.0", about.Controls.Cast<Control>().Select(c => c.Text));
+                    about.Close();
+                }
+            });
         }
     }
 }

@@ -37,119 +37,137 @@ namespace PdfSigner4SJ.Tests
         [Fact]
         public void ChoosingAFolderListsItsPdfsProposesTheNextOutputAndEmptiesTheFailedFolder()
         {
-            string input = Harness.NewFolder() + "(3)";
-            Harness.MakePdf(Path.Combine(input, "a.pdf"), 1);
-            Harness.MakePdf(Path.Combine(input, "sub", "b.pdf"), 1);
-            Harness.MakePdf(Path.Combine(input + "(faildDir)", "sub", "old.pdf"), 1);
-            using (Harness h = new Harness())
+            Harness.OnUiThread(() =>
             {
-                h.Folder = input;
-                h.Click("btn_SourceFiles_Click");
-                Assert.Equal("共计2个文件", h.Control<Label>("lb_File").Text);
-                Assert.Equal(input.Replace("(3)", "(4)"), h.Control<TextBox>("outputBox").Text);
-                Assert.False(File.Exists(Path.Combine(input + "(faildDir)", "sub", "old.pdf")));
+                string input = Harness.NewFolder() + "(3)";
+                Harness.MakePdf(Path.Combine(input, "a.pdf"), 1);
+                Harness.MakePdf(Path.Combine(input, "sub", "b.pdf"), 1);
+                Harness.MakePdf(Path.Combine(input + "(faildDir)", "sub", "old.pdf"), 1);
+                using (Harness h = new Harness())
+                {
+                    h.Folder = input;
+                    h.Click("btn_SourceFiles_Click");
+                    Assert.Equal("共计2个文件", h.Control<Label>("lb_File").Text);
+                    Assert.Equal(input.Replace("(3)", "(4)"), h.Control<TextBox>("outputBox").Text);
+                    Assert.False(File.Exists(Path.Combine(input + "(faildDir)", "sub", "old.pdf")));
 
-                h.Folder = Path.Combine(input, "..");
-                Directory.CreateDirectory(Path.Combine(h.Folder, "empty"));
-                h.Folder = Path.Combine(h.Folder, "empty");
-                h.Click("btn_SourceFiles_Click");
-                Assert.Equal("当前目录没有pdf文件", h.Shown.Last());
-            }
+                    h.Folder = Path.Combine(input, "..");
+                    Directory.CreateDirectory(Path.Combine(h.Folder, "empty"));
+                    h.Folder = Path.Combine(h.Folder, "empty");
+                    h.Click("btn_SourceFiles_Click");
+                    Assert.Equal("当前目录没有pdf文件", h.Shown.Last());
+                }
+            });
         }
 
         [Fact]
         public void SignsTheTreeIntoTheOutputFolderAndCopiesFailuresToTheFailedFolder()
         {
-            string input = Harness.NewFolder();
-            Harness.MakePdf(Path.Combine(input, "text.pdf"), 2);
-            Harness.MakePdf(Path.Combine(input, "sub", "drawing.pdf"), 1);
-            File.WriteAllText(Path.Combine(input, "sub", "broken.pdf"), "not a pdf");
-            using (Harness h = Ready(input, ""))
+            Harness.OnUiThread(() =>
             {
-                h.Folder = input;
-                h.Click("btn_SourceFiles_Click");
-                h.Control<RadioButton>("rdoall").Checked = true;
-                h.Click("ProcessBtn_Click");
-                Assert.StartsWith("签章完毕,总计签章3个文件，成功2个文件，失败1个文件", h.Shown.Last());
-            }
-            // PdfConfig.xml: "文本" design stamp at (250, 60), "图纸" design stamp at (250, 40).
-            AssertSigned(Path.Combine(input + "(1)", "text.pdf"), new[] { 1, 2 }, 250, 60);
-            AssertSigned(Path.Combine(input + "(1)", "sub", "drawing.pdf"), new[] { 1 }, 250, 40);
-            Assert.True(File.Exists(Path.Combine(input + "(faildDir)", "sub", "broken.pdf")));
-            Assert.False(File.Exists(Path.Combine(input + "(1)", "sub", "broken.pdf")));
+                string input = Harness.NewFolder();
+                Harness.MakePdf(Path.Combine(input, "text.pdf"), 2);
+                Harness.MakePdf(Path.Combine(input, "sub", "drawing.pdf"), 1);
+                File.WriteAllText(Path.Combine(input, "sub", "broken.pdf"), "not a pdf");
+                using (Harness h = Ready(input, ""))
+                {
+                    h.Folder = input;
+                    h.Click("btn_SourceFiles_Click");
+                    h.Control<RadioButton>("rdoall").Checked = true;
+                    h.Click("ProcessBtn_Click");
+                    Assert.StartsWith("签章完毕,总计签章3个文件，成功2个文件，失败1个文件", h.Shown.Last());
+                }
+                // PdfConfig.xml: "文本" design stamp at (250, 60), "图纸" design stamp at (250, 40).
+                AssertSigned(Path.Combine(input + "(1)", "text.pdf"), new[] { 1, 2 }, 250, 60);
+                AssertSigned(Path.Combine(input + "(1)", "sub", "drawing.pdf"), new[] { 1 }, 250, 40);
+                Assert.True(File.Exists(Path.Combine(input + "(faildDir)", "sub", "broken.pdf")));
+                Assert.False(File.Exists(Path.Combine(input + "(1)", "sub", "broken.pdf")));
+            });
         }
 
         [Fact]
         public void PageOptionsPickTheFirstOrTheLastPage()
         {
-            string input = Harness.NewFolder();
-            Harness.MakePdf(Path.Combine(input, "text.pdf"), 3);
-            using (Harness h = Ready(input, input + "(first)"))
+            Harness.OnUiThread(() =>
             {
-                h.Control<RadioButton>("rdofirst").Checked = true;
-                h.Click("ProcessBtn_Click");
-                h.Control<TextBox>("outputBox").Text = input + "(last)";
-                h.Control<RadioButton>("rdolast").Checked = true;
-                h.Click("ProcessBtn_Click");
-            }
-            AssertSigned(Path.Combine(input + "(first)", "text.pdf"), new[] { 1 }, 250, 60);
-            AssertSigned(Path.Combine(input + "(last)", "text.pdf"), new[] { 3 }, 250, 60);
+                string input = Harness.NewFolder();
+                Harness.MakePdf(Path.Combine(input, "text.pdf"), 3);
+                using (Harness h = Ready(input, input + "(first)"))
+                {
+                    h.Control<RadioButton>("rdofirst").Checked = true;
+                    h.Click("ProcessBtn_Click");
+                    h.Control<TextBox>("outputBox").Text = input + "(last)";
+                    h.Control<RadioButton>("rdolast").Checked = true;
+                    h.Click("ProcessBtn_Click");
+                }
+                AssertSigned(Path.Combine(input + "(first)", "text.pdf"), new[] { 1 }, 250, 60);
+                AssertSigned(Path.Combine(input + "(last)", "text.pdf"), new[] { 3 }, 250, 60);
+            });
         }
 
         [Fact]
         public void ProjectLeadStampsGoToTheProjectLeadPositionAndOtherStampsToTheReviewPosition()
         {
-            string input = Harness.NewFolder();
-            Harness.MakePdf(Path.Combine(input, "drawing.pdf"), 1);
-            using (Harness h = Ready(input, input + "(lead)"))
+            Harness.OnUiThread(() =>
             {
-                ComboBox type = h.Control<ComboBox>("ddlType");
-                type.SelectedIndex = 2;
-                Assert.True(h.Control<RadioButton>("rdoisManager").Visible);
-                h.Click("ProcessBtn_Click");
-                Assert.Equal("请选择是否为项目负责人！", h.Shown.Last());
+                string input = Harness.NewFolder();
+                Harness.MakePdf(Path.Combine(input, "drawing.pdf"), 1);
+                using (Harness h = Ready(input, input + "(lead)"))
+                {
+                    ComboBox type = h.Control<ComboBox>("ddlType");
+                    type.SelectedIndex = 2;
+                    Assert.True(h.Control<RadioButton>("rdoisManager").Visible);
+                    h.Click("ProcessBtn_Click");
+                    Assert.Equal("请选择是否为项目负责人！", h.Shown.Last());
 
-                h.Control<RadioButton>("rdoisManager").Checked = true;
-                h.Click("ProcessBtn_Click");
-                type.SelectedIndex = 0;
-                Assert.False(h.Control<RadioButton>("rdoisManager").Checked);
+                    h.Control<RadioButton>("rdoisManager").Checked = true;
+                    h.Click("ProcessBtn_Click");
+                    type.SelectedIndex = 0;
+                    Assert.False(h.Control<RadioButton>("rdoisManager").Checked);
 
-                type.SelectedIndex = 7;
-                h.Control<RadioButton>("rdoNoManager").Checked = true;
-                h.Control<TextBox>("outputBox").Text = input + "(other)";
-                h.Click("ProcessBtn_Click");
-            }
-            AssertSigned(Path.Combine(input + "(lead)", "drawing.pdf"), new[] { 1 }, 400, 40);
-            AssertSigned(Path.Combine(input + "(other)", "drawing.pdf"), new[] { 1 }, 100, 40);
+                    type.SelectedIndex = 7;
+                    h.Control<RadioButton>("rdoNoManager").Checked = true;
+                    h.Control<TextBox>("outputBox").Text = input + "(other)";
+                    h.Click("ProcessBtn_Click");
+                }
+                AssertSigned(Path.Combine(input + "(lead)", "drawing.pdf"), new[] { 1 }, 400, 40);
+                AssertSigned(Path.Combine(input + "(other)", "drawing.pdf"), new[] { 1 }, 100, 40);
+            });
         }
 
         [Fact]
         public void AnOutputFolderInsideTheInputFolderIsRefused()
         {
-            string input = Harness.NewFolder();
-            Harness.MakePdf(Path.Combine(input, "a.pdf"), 1);
-            using (Harness h = Ready(input, Path.Combine(input, "out")))
+            Harness.OnUiThread(() =>
             {
-                h.Click("ProcessBtn_Click");
-                Assert.Equal("已签文件夹和待签文件夹不能相同或者相互包含!", h.Shown.Last());
-            }
-            Assert.False(File.Exists(Path.Combine(input, "out", "a.pdf")));
+                string input = Harness.NewFolder();
+                Harness.MakePdf(Path.Combine(input, "a.pdf"), 1);
+                using (Harness h = Ready(input, Path.Combine(input, "out")))
+                {
+                    h.Click("ProcessBtn_Click");
+                    Assert.Equal("已签文件夹和待签文件夹不能相同或者相互包含!", h.Shown.Last());
+                }
+                Assert.False(File.Exists(Path.Combine(input, "out", "a.pdf")));
+            });
         }
 
         [Fact]
         public void AnAcceptedIncompleteConfigurationIsNotAskedAgain()
         {
-            string input = Harness.NewFolder();
-            Harness.MakePdf(Path.Combine(input, "a.pdf"), 1);
-            using (Harness h = Ready(input, input + "(1)"))
+            Harness.OnUiThread(() =>
             {
-                h.Get<Lib.PdfConfig>("m_pdfCfg").m_cfgList[0].cfgLocation3.lx = 0;
-                h.Answer = DialogResult.Yes;
-                h.Click("ProcessBtn_Click");
-                h.Click("ProcessBtn_Click");
-                Assert.Single(h.Shown, m => m.StartsWith("签章位置没有设置完成"));
-                Assert.Equal(2, h.Shown.Count(m => m.StartsWith("签章完毕")));
-            }
+                string input = Harness.NewFolder();
+                Harness.MakePdf(Path.Combine(input, "a.pdf"), 1);
+                using (Harness h = Ready(input, input + "(1)"))
+                {
+                    h.Get<Lib.PdfConfig>("m_pdfCfg").m_cfgList[0].cfgLocation3.lx = 0;
+                    h.Answer = DialogResult.Yes;
+                    h.Click("ProcessBtn_Click");
+                    h.Click("ProcessBtn_Click");
+                    Assert.Single(h.Shown, m => m.StartsWith("签章位置没有设置完成"));
+                    Assert.Equal(2, h.Shown.Count(m => m.StartsWith("签章完毕")));
+                }
+            });
         }
     }
 }

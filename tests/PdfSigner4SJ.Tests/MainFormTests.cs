@@ -133,7 +133,9 @@ namespace PdfSigner4SJ.Tests
         {
             Harness.OnUiThread(() =>
             {
+                string errors = Path.Combine(Application.StartupPath, "PdfSigner4SJ.log");
                 File.Delete(Path.Combine(Application.StartupPath, "log"));
+                File.Delete(errors);
                 Thread probe;
                 using (Harness h = new Harness())
                 {
@@ -141,6 +143,7 @@ namespace PdfSigner4SJ.Tests
                     probe = h.Get<Thread>("tCheckInternet");
                 }
                 Assert.True(probe.Join(5000));
+                Assert.False(File.Exists(errors), "a first run logs no error");
                 using (Harness h = new Harness())
                 {
                     Assert.Equal("第一次运行的记录", h.Control<TextBox>("DebugBox").Text);

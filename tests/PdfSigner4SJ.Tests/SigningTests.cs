@@ -51,9 +51,8 @@ namespace PdfSigner4SJ.Tests
                     Assert.Equal(input.Replace("(3)", "(4)"), h.Control<TextBox>("outputBox").Text);
                     Assert.False(File.Exists(Path.Combine(input + "(faildDir)", "sub", "old.pdf")));
 
-                    h.Folder = Path.Combine(input, "..");
-                    Directory.CreateDirectory(Path.Combine(h.Folder, "empty"));
-                    h.Folder = Path.Combine(h.Folder, "empty");
+                    h.Folder = Path.Combine(Path.GetDirectoryName(input), "empty");
+                    Directory.CreateDirectory(h.Folder);
                     h.Click("btn_SourceFiles_Click");
                     Assert.Equal("当前目录没有pdf文件", h.Shown.Last());
                 }

@@ -99,11 +99,6 @@ namespace PdfSigner4SJ.Tests
             Until(() => !Get<System.Threading.Thread>("tCheckVersion").IsAlive);
         }
 
-        public T Control<T>(string name) where T : Control
-        {
-            return Get<T>(name);
-        }
-
         public static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "pdfsigner4sj-" + Guid.NewGuid().ToString("N"), "in");
@@ -144,7 +139,7 @@ namespace PdfSigner4SJ.Tests
 
         public T Get<T>(string name)
         {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+            return Field<T>(Form, name);
         }
 
         public void Set(string name, object value)

@@ -24,11 +24,11 @@ namespace PdfSigner4SJ.Tests
                 using (Harness h = new Harness())
                 {
                     Assert.False(h.Form.IsDisposed);
-                    Assert.Equal(new[] { "图纸签章", "签章记录", "帮助", "反馈建议" }, h.Control<TabControl>("PdfSetting").TabPages.Cast<TabPage>().Select(p => p.Text));
-                    Assert.True(h.Control<RadioButton>("rdofirstandlast").Checked);
-                    Assert.Equal("当前版本：1.0.0.0", h.Control<Label>("lbVersion").Text);
+                    Assert.Equal(new[] { "图纸签章", "签章记录", "帮助", "反馈建议" }, h.Get<TabControl>("PdfSetting").TabPages.Cast<TabPage>().Select(p => p.Text));
+                    Assert.True(h.Get<RadioButton>("rdofirstandlast").Checked);
+                    Assert.Equal("当前版本：1.0.0.0", h.Get<Label>("lbVersion").Text);
                     Assert.Contains("使用说明", File.ReadAllText(Path.Combine(Application.StartupPath, "Help.html")));
-                    Assert.Equal("http://www.downloads.example/digitalblueprint/", h.Control<LinkLabel>("lbLink").Text);
+                    Assert.Equal("http://www.downloads.example/digitalblueprint/", h.Get<LinkLabel>("lbLink").Text);
                     Assert.Empty(h.Shown);
                 }
             });
@@ -52,7 +52,7 @@ namespace PdfSigner4SJ.Tests
                         using (Harness h = new Harness())
                         {
                             Assert.Equal("当前应用程序版本非最新版本，是否现在更新?", h.Shown.First());
-                            Assert.False(h.Control<TabControl>("PdfSetting").Enabled);
+                            Assert.False(h.Get<TabControl>("PdfSetting").Enabled);
                         }
                     });
                 }
@@ -65,7 +65,7 @@ namespace PdfSigner4SJ.Tests
                     using (Harness h = new Harness())
                     {
                         Assert.Equal("无法连接到更新服务器，请保持网络畅通以获取最新版本", h.Shown.Single());
-                        Assert.True(h.Control<TabControl>("PdfSetting").Enabled);
+                        Assert.True(h.Get<TabControl>("PdfSetting").Enabled);
                     }
                 });
             });
@@ -80,7 +80,7 @@ namespace PdfSigner4SJ.Tests
                 {
                     Assert.True(Harness.Until(() => h.Get<bool>("m_bNetOK")));
                     h.Call("timer1_Tick", null, EventArgs.Empty);
-                    Assert.Equal("已联网", h.Control<Label>("lbNet").Text);
+                    Assert.Equal("已联网", h.Get<Label>("lbNet").Text);
 
                     Harness.WithSetting("CheckHealthUrl", "http://127.0.0.1:18087/Timestamp/checkHealth", () =>
                     {
@@ -90,7 +90,7 @@ namespace PdfSigner4SJ.Tests
                         probe.Abort();
                     });
                     h.Call("timer1_Tick", null, EventArgs.Empty);
-                    Assert.Equal("未连接互联网", h.Control<Label>("lbNet").Text);
+                    Assert.Equal("未连接互联网", h.Get<Label>("lbNet").Text);
                     h.Click("ProcessBtn_Click");
                     Assert.Equal("签章前请先连接互联网!", h.Shown.Last());
                 }
@@ -105,10 +105,10 @@ namespace PdfSigner4SJ.Tests
                 using (Harness h = new Harness())
                 {
                     h.Click("btmCheck_Click");
-                    Assert.NotNull(h.Control<PictureBox>("pictureStamp").Image);
+                    Assert.NotNull(h.Get<PictureBox>("pictureStamp").Image);
                     Assert.NotNull(h.Get<X509Certificate2>("certificateData"));
-                    Assert.Equal(0, h.Control<ComboBox>("ddlType").SelectedIndex);
-                    Assert.False(h.Control<ComboBox>("ddlType").Enabled);
+                    Assert.Equal(0, h.Get<ComboBox>("ddlType").SelectedIndex);
+                    Assert.False(h.Get<ComboBox>("ddlType").Enabled);
                     Assert.Empty(h.Shown);
 
                     // A key whose certificate the assistant has not registered.
@@ -117,7 +117,7 @@ namespace PdfSigner4SJ.Tests
                     Environment.SetEnvironmentVariable("USBKEY", key);
                     h.Click("btmCheck_Click");
                     Assert.Equal("未获取到电子证书，请检查是否插入电子印章介质\n请检查证书是否已经过期", h.Shown.Last());
-                    Assert.True(h.Control<ComboBox>("ddlType").Enabled);
+                    Assert.True(h.Get<ComboBox>("ddlType").Enabled);
 
                     Environment.SetEnvironmentVariable("USBKEY", Path.Combine(key, "absent"));
                     h.Click("btmCheck_Click");
@@ -139,16 +139,16 @@ namespace PdfSigner4SJ.Tests
                 Thread probe;
                 using (Harness h = new Harness())
                 {
-                    h.Control<TextBox>("DebugBox").AppendText("第一次运行的记录");
+                    h.Get<TextBox>("DebugBox").AppendText("第一次运行的记录");
                     probe = h.Get<Thread>("tCheckInternet");
                 }
                 Assert.True(probe.Join(5000));
                 Assert.False(File.Exists(errors), "a first run logs no error");
                 using (Harness h = new Harness())
                 {
-                    Assert.Equal("第一次运行的记录", h.Control<TextBox>("DebugBox").Text);
+                    Assert.Equal("第一次运行的记录", h.Get<TextBox>("DebugBox").Text);
                     h.Call("pictureBox3_Click", null, EventArgs.Empty);
-                    Assert.Equal("", h.Control<TextBox>("DebugBox").Text);
+                    Assert.Equal("", h.Get<TextBox>("DebugBox").Text);
                 }
             });
         }
@@ -161,9 +161,9 @@ namespace PdfSigner4SJ.Tests
                 string mails = "/tmp/pdfsigner4sj-mail";
                 using (Harness h = new Harness())
                 {
-                    h.Control<RadioButton>("rdoFeedback").Checked = true;
-                    h.Control<TextBox>("fbcontentBox").Text = "签章后图纸打不开";
-                    h.Control<TextBox>("contactBox").Text = "13800000000";
+                    h.Get<RadioButton>("rdoFeedback").Checked = true;
+                    h.Get<TextBox>("fbcontentBox").Text = "签章后图纸打不开";
+                    h.Get<TextBox>("contactBox").Text = "13800000000";
                     DateTime before = DateTime.Now;
                     h.Click("fbbutton_Click");
                     Assert.Equal("发送成功！", h.Shown.Last());
@@ -174,10 +174,10 @@ namespace PdfSigner4SJ.Tests
                     Harness.WithSetting("MailHost", "mail.invalid", () => h.Click("fbbutton_Click"));
                     Assert.Equal("发送失败！", h.Shown.Last());
 
-                    h.Control<TextBox>("fbcontentBox").Text = " ";
+                    h.Get<TextBox>("fbcontentBox").Text = " ";
                     h.Click("fbbutton_Click");
                     Assert.Equal("请输入内容！", h.Shown.Last());
-                    h.Control<RadioButton>("rdoFeedback").Checked = false;
+                    h.Get<RadioButton>("rdoFeedback").Checked = false;
                     h.Click("fbbutton_Click");
                     Assert.Equal("请选择类型！", h.Shown.Last());
                 }

@@ -29,8 +29,8 @@ namespace PdfSigner4SJ.Tests
             Harness h = new Harness();
             Assert.True(Harness.Until(() => h.Get<bool>("m_bNetOK")));
             h.Click("btmCheck_Click");
-            h.Control<TextBox>("inputBox").Text = input;
-            h.Control<TextBox>("outputBox").Text = output;
+            h.Get<TextBox>("inputBox").Text = input;
+            h.Get<TextBox>("outputBox").Text = output;
             return h;
         }
 
@@ -47,8 +47,8 @@ namespace PdfSigner4SJ.Tests
                 {
                     h.Folder = input;
                     h.Click("btn_SourceFiles_Click");
-                    Assert.Equal("共计2个文件", h.Control<Label>("lb_File").Text);
-                    Assert.Equal(input.Replace("(3)", "(4)"), h.Control<TextBox>("outputBox").Text);
+                    Assert.Equal("共计2个文件", h.Get<Label>("lb_File").Text);
+                    Assert.Equal(input.Replace("(3)", "(4)"), h.Get<TextBox>("outputBox").Text);
                     Assert.False(File.Exists(Path.Combine(input + "(faildDir)", "sub", "old.pdf")));
 
                     h.Folder = Path.Combine(Path.GetDirectoryName(input), "empty");
@@ -72,7 +72,7 @@ namespace PdfSigner4SJ.Tests
                 {
                     h.Folder = input;
                     h.Click("btn_SourceFiles_Click");
-                    h.Control<RadioButton>("rdoall").Checked = true;
+                    h.Get<RadioButton>("rdoall").Checked = true;
                     h.Click("ProcessBtn_Click");
                     Assert.StartsWith("签章完毕,总计签章3个文件，成功2个文件，失败1个文件", h.Shown.Last());
                 }
@@ -93,10 +93,10 @@ namespace PdfSigner4SJ.Tests
                 Harness.MakePdf(Path.Combine(input, "text.pdf"), 3);
                 using (Harness h = Ready(input, input + "(first)"))
                 {
-                    h.Control<RadioButton>("rdofirst").Checked = true;
+                    h.Get<RadioButton>("rdofirst").Checked = true;
                     h.Click("ProcessBtn_Click");
-                    h.Control<TextBox>("outputBox").Text = input + "(last)";
-                    h.Control<RadioButton>("rdolast").Checked = true;
+                    h.Get<TextBox>("outputBox").Text = input + "(last)";
+                    h.Get<RadioButton>("rdolast").Checked = true;
                     h.Click("ProcessBtn_Click");
                 }
                 AssertSigned(Path.Combine(input + "(first)", "text.pdf"), new[] { 1 }, 250, 60);
@@ -113,20 +113,20 @@ namespace PdfSigner4SJ.Tests
                 Harness.MakePdf(Path.Combine(input, "drawing.pdf"), 1);
                 using (Harness h = Ready(input, input + "(lead)"))
                 {
-                    ComboBox type = h.Control<ComboBox>("ddlType");
+                    ComboBox type = h.Get<ComboBox>("ddlType");
                     type.SelectedIndex = 2;
-                    Assert.True(h.Control<RadioButton>("rdoisManager").Visible);
+                    Assert.True(h.Get<RadioButton>("rdoisManager").Visible);
                     h.Click("ProcessBtn_Click");
                     Assert.Equal("请选择是否为项目负责人！", h.Shown.Last());
 
-                    h.Control<RadioButton>("rdoisManager").Checked = true;
+                    h.Get<RadioButton>("rdoisManager").Checked = true;
                     h.Click("ProcessBtn_Click");
                     type.SelectedIndex = 0;
-                    Assert.False(h.Control<RadioButton>("rdoisManager").Checked);
+                    Assert.False(h.Get<RadioButton>("rdoisManager").Checked);
 
                     type.SelectedIndex = 7;
-                    h.Control<RadioButton>("rdoNoManager").Checked = true;
-                    h.Control<TextBox>("outputBox").Text = input + "(other)";
+                    h.Get<RadioButton>("rdoNoManager").Checked = true;
+                    h.Get<TextBox>("outputBox").Text = input + "(other)";
                     h.Click("ProcessBtn_Click");
                 }
                 AssertSigned(Path.Combine(input + "(lead)", "drawing.pdf"), new[] { 1 }, 400, 40);

@@ -441,18 +441,21 @@ namespace PdfSigner4SJ
                     // The certificate returned is the matching entry in the CurrentUser store,
                     // found by serial number, not the one parsed from the device. If the store has
                     // no match, null is returned.
-                    X509Store store = new X509Store(StoreLocation.CurrentUser);
-                    store.Open(OpenFlags.ReadOnly);
-
-                    X509Certificate2Collection collection = (X509Certificate2Collection)store.Certificates.Find(X509FindType.FindBySerialNumber, serialNumber, false);
-                    if (collection.Count > 0)
+                    using (X509Store store = new X509Store(StoreLocation.CurrentUser))
                     {
-                        usbCert = collection[0];
+                        store.Open(OpenFlags.ReadOnly);
+
+                        X509Certificate2Collection collection = (X509Certificate2Collection)store.Certificates.Find(X509FindType.FindBySerialNumber, serialNumber, false);
+                        if (collection.Count > 0)
+                        {
+                            usbCert = collection[0];
+                        }
+                        store.Close();
                     }
-                    store.Close();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LogManager.Write(ex.Message, LogLevel.Error);
                 }
             }
             return usbCert;
@@ -603,6 +606,8 @@ namespace PdfSigner4SJ
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                LogManager.Write(ex.Message, LogLevel.Error);
                 debugMsg(" ==> Continue ... the document will not be signed !");
             }
         }
@@ -775,14 +780,12 @@ in this.m_pdfCfg.m_cfgList)
                                 File.Delete(theNewFileName);//删除签章失败生成的文件
                                 if (!Directory.Exists(faildDirPath))
                                     Directory.CreateDirectory(faildDirPath);
-                                // File.Copy does not overwrite, so it throws if a file of the same
-                                // name is already there. The empty catch then drops that file
-                                // without a copy.
-                                File.Copy(oldFilePath, faildfd);
+                                // A copy left by an earlier run under the same name is replaced.
+                                File.Copy(oldFilePath, faildfd, true);
                             }
                             catch (Exception ex1)
                             {
-
+                                debugMsg(oldFilePath + "：" + ex1.Message);
                             }
                         }
                     }
@@ -1103,11 +1106,11 @@ in this.m_pdfCfg.m_cfgList)
             {
                 SmtpClient client = new SmtpClient();
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
-                client.EnableSsl = false;
+                client.EnableSsl = true;
                 client.Host = Settings.Default.MailHost;
                 client.Port = 25;//邮件端口
                 client.UseDefaultCredentials = false;
-                client.Credentials = new System.Net.NetworkCredential("mailsender", "<SMTP_PASSWORD>");
+                client.Credentials = new System.Net.NetworkCredential(Settings.Default.MailUser, Settings.Default.MailPassword);
 
                 MailMessage msg = new MailMessage();
                 msg.Priority = MailPriority.High;
@@ -1128,7 +1131,12 @@ in this.m_pdfCfg.m_cfgList)
                 // The body is HTML, so the parts are separated with "</br>". User text is inserted
                 // without encoding.
                 msg.Body = Content + "</br>" + Contact + "</br>" + Subjoin;
-                client.Send(msg);
+                // Both are released once the mail is sent or sending fails.
+                using (client)
+                using (msg)
+                {
+                    client.Send(msg);
+                }
                 Result = true;
 
             }

@@ -3,16 +3,19 @@
 - the update web service (SOAP: GetVersion answers the version this was started with,
   GetHelpFile the HTML of the help file it serves);
 - the network probe's health check: GET /Timestamp/checkHealth answers 200;
-- the feedback mail server: SMTP that accepts each message and keeps it in the mail folder as
-  N.eml (as sent, code page 936) and N.txt (subject and body decoded, UTF-8).
+- the feedback mail server: SMTP that takes mail only after STARTTLS (with the certificate and key
+  given) and keeps each message in the mail folder as N.eml (as sent, code page 936) and N.txt
+  (subject and body decoded, UTF-8).
 Usage: standin.py [--version 1.0.0.0] [--http-port 8085] [--smtp-port 25 (0: none)]
                   [--help-file stubs/help.html] [--mail-dir /tmp/pdfsigner4sj-mail]
+                  [--smtp-cert /tmp/pdfsigner4sj-smtp/cert.pem] [--smtp-key /tmp/pdfsigner4sj-smtp/key.pem]
 """
 import argparse
 import email
 import email.header
 import os
 import socketserver
+import ssl
 import threading
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from xml.sax.saxutils import escape
@@ -24,6 +27,8 @@ ap.add_argument('--http-port', type=int, default=8085)
 ap.add_argument('--smtp-port', type=int, default=25)
 ap.add_argument('--help-file', default=os.path.join(here, 'help.html'))
 ap.add_argument('--mail-dir', default='/tmp/pdfsigner4sj-mail')
+ap.add_argument('--smtp-cert', default='/tmp/pdfsigner4sj-smtp/cert.pem')
+ap.add_argument('--smtp-key', default='/tmp/pdfsigner4sj-smtp/key.pem')
 args = ap.parse_args()
 
 SOAP = ('<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/">'
@@ -67,6 +72,7 @@ class Smtp(socketserver.StreamRequestHandler):
 
     def handle(self):
         self.send('220 localhost stand-in SMTP')
+        tls = False
         while True:
             line = self.rfile.readline()
             if not line:
@@ -74,7 +80,22 @@ class Smtp(socketserver.StreamRequestHandler):
             cmd = line.decode('ascii', 'replace').strip().upper()
             if cmd.startswith('EHLO'):
                 self.send('250-localhost')
+                self.send('250-AUTH PLAIN' if tls else '250-STARTTLS')
                 self.send('250 8BITMIME')
+            elif cmd.startswith('STARTTLS') and not tls:
+                self.send('220 ready to start TLS')
+                context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+                # Mono's SmtpClient offers TLS 1.0 only (SslProtocols.Default).
+                context.minimum_version = ssl.TLSVersion.TLSv1
+                context.set_ciphers('DEFAULT:@SECLEVEL=0')
+                context.load_cert_chain(args.smtp_cert, args.smtp_key)
+                self.request = context.wrap_socket(self.request, server_side=True)
+                self.rfile, self.wfile = self.request.makefile('rb'), self.request.makefile('wb', 0)
+                tls = True
+            elif not tls and (cmd.startswith('AUTH') or cmd.startswith('MAIL')):
+                self.send('530 must issue a STARTTLS command first')
+            elif cmd.startswith('AUTH'):  # sign-in is not rebuilt: any account is taken
+                self.send('235 authenticated')
             elif cmd.startswith('DATA'):
                 self.send('354 end with <CRLF>.<CRLF>')
                 data = b''

@@ -35,5 +35,19 @@ namespace PdfSigner4SJ.Properties
         {
             get { return ((string)(this["MailHost"])); }
         }
+
+        /// <summary>反馈邮件账号，值只在 App.config 中</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        public string MailUser
+        {
+            get { return ((string)(this["MailUser"])); }
+        }
+
+        /// <summary>反馈邮件密码，值只在 App.config 中</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        public string MailPassword
+        {
+            get { return ((string)(this["MailPassword"])); }
+        }
     }
 }

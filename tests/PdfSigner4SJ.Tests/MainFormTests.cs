@@ -165,6 +165,7 @@ namespace PdfSigner4SJ.Tests
                     h.Get<TextBox>("fbcontentBox").Text = "签章后图纸打不开";
                     h.Get<TextBox>("contactBox").Text = "13800000000";
                     DateTime before = DateTime.Now;
+                    // The stand-in takes mail only after STARTTLS.
                     h.Click("fbbutton_Click");
                     Assert.Equal("发送成功！", h.Shown.Last());
                     string mail = File.ReadAllText(new DirectoryInfo(mails).GetFiles("*.txt").OrderBy(f => f.LastWriteTime).Last().FullName);

@@ -84,12 +84,7 @@ class Smtp(socketserver.StreamRequestHandler):
                 self.send('250 8BITMIME')
             elif cmd.startswith('STARTTLS') and not tls:
                 self.send('220 ready to start TLS')
-                context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
-                # Mono's SmtpClient offers TLS 1.0 only (SslProtocols.Default).
-                context.minimum_version = ssl.TLSVersion.TLSv1
-                context.set_ciphers('DEFAULT:@SECLEVEL=0')
-                context.load_cert_chain(args.smtp_cert, args.smtp_key)
-                self.request = context.wrap_socket(self.request, server_side=True)
+                self.request = tls_context.wrap_socket(self.request, server_side=True)
                 self.rfile, self.wfile = self.request.makefile('rb'), self.request.makefile('wb', 0)
                 tls = True
             elif not tls and (cmd.startswith('AUTH') or cmd.startswith('MAIL')):
@@ -131,6 +126,11 @@ class SmtpServer(socketserver.ThreadingTCPServer):
 
 
 if args.smtp_port:
+    tls_context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+    # Mono's SmtpClient offers TLS 1.0 only (SslProtocols.Default).
+    tls_context.minimum_version = ssl.TLSVersion.TLSv1
+    tls_context.set_ciphers('DEFAULT:@SECLEVEL=0')
+    tls_context.load_cert_chain(args.smtp_cert, args.smtp_key)
     smtp = SmtpServer(('127.0.0.1', args.smtp_port), Smtp)
     threading.Thread(target=smtp.serve_forever, daemon=True).start()
 ThreadingHTTPServer.allow_reuse_address = True
